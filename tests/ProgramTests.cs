@@ -53,10 +53,10 @@ public class ProgramTests
             using (var reader = command.ExecuteReader())
             {
                 // latitude, longitude, ground speed, airspeed, aircraft altitude, altitude, wind speed
-                foreach (string expected in new[] { "48.85 2.35 100 30 120 28 5", "48.86 2.36 101  121 29 6" })
+                foreach (string expected in new[] { "48.85 2.35 100 30 120 28 5", "48.86 2.36 101 NULL 121 29 6" })
                 {
                     Assert.True(reader.Read());
-                    var row = Enumerable.Range(0, 7).Select(i => Convert.ToString(reader[i], CultureInfo.InvariantCulture));
+                    var row = Enumerable.Range(0, 7).Select(i => reader.IsDBNull(i) ? "NULL" : Convert.ToString(reader[i], CultureInfo.InvariantCulture));
                     Assert.Equal(expected, string.Join(" ", row));
                 }
                 Assert.False(reader.Read());
