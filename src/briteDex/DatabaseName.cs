@@ -8,8 +8,9 @@ namespace briteDex
 
         public void AleatoireNameDB()
         {
-            string timeFormat = DateTime.Now.ToString("HHmmss");
-            string dateFormat = DateTime.Today.ToString("yyyyMMdd");
+            DateTime now = DateTime.Now;
+            string timeFormat = now.ToString("HHmmss");
+            string dateFormat = now.ToString("yyyyMMdd");
 
             // Replace each digit with corresponding letter
             for (int i = 0; i <= 9; i++)
