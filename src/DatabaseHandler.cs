@@ -5,7 +5,7 @@ public class DatabaseHandler
 {
     private readonly string Dir_DB = Application.StartupPath + @"\Data\LatLongDB.db";
 
-    public void AddDB(string NameDB, double? lastData_1, double? lastData_2, double? lastData_3, double? lastData_4, double? lastData_5, double? lastData_6, double? lastData_7)
+    public void AddDB(string NameDB, double? longitude, double? latitude, double? planeAltitude, double? airspeed, double? windVelocity, double? groundVelocity, double? altitude)
     {
         // Doubles any embedded quote and wraps the name in quotes, so the name stays one
         // identifier and can't end it early; null becomes an empty name.
@@ -44,13 +44,13 @@ public class DatabaseHandler
                 // The argument order differs from the column order: argument 2 is latitude, 1
                 // longitude, 6 ground speed, 4 airspeed, 3 aircraft altitude, 7 altitude, 5 wind
                 // speed.
-                insertCommand.Parameters.AddWithValue("@latitude", lastData_2);
-                insertCommand.Parameters.AddWithValue("@longitude", lastData_1);
-                insertCommand.Parameters.AddWithValue("@groundvelocity", lastData_6);
-                insertCommand.Parameters.AddWithValue("@speed", lastData_4);
-                insertCommand.Parameters.AddWithValue("@planealt", lastData_3);
-                insertCommand.Parameters.AddWithValue("@alt", lastData_7);
-                insertCommand.Parameters.AddWithValue("@windvelo", lastData_5);
+                insertCommand.Parameters.AddWithValue("@latitude", latitude);
+                insertCommand.Parameters.AddWithValue("@longitude", longitude);
+                insertCommand.Parameters.AddWithValue("@groundvelocity", groundVelocity);
+                insertCommand.Parameters.AddWithValue("@speed", airspeed);
+                insertCommand.Parameters.AddWithValue("@planealt", planeAltitude);
+                insertCommand.Parameters.AddWithValue("@alt", altitude);
+                insertCommand.Parameters.AddWithValue("@windvelo", windVelocity);
                 insertCommand.ExecuteNonQuery();
             }
         }
